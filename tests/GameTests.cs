@@ -27,11 +27,19 @@ public class GameTests
 		return GameObject.Find("Player").GetComponent<Movement>().Ammo.Join(",");
 	}
 
+	/// <summary>
+	/// Each arrow key and the square next to the origin that it steps to.
+	/// </summary>
+	public static TheoryData<string, int, int> KeysAndTheSquareEachStepsTo = new TheoryData<string, int, int>
+	{
+		{ "left", -1, 0 },
+		{ "right", 1, 0 },
+		{ "up", 0, 1 },
+		{ "down", 0, -1 }
+	};
+
 	[Theory]
-	[InlineData("left", -1, 0)]
-	[InlineData("right", 1, 0)]
-	[InlineData("up", 0, 1)]
-	[InlineData("down", 0, -1)]
+	[MemberData(nameof(KeysAndTheSquareEachStepsTo))]
 	public void AnArrowKeyStepsThePlayerOneSquareThatWayEvenWithTheEnemyGone(string key, int x, int z)
 	{
 		Host.Load(new Vector3(10, 0, 10));
@@ -119,10 +127,7 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData("left", -1, 0)]
-	[InlineData("right", 1, 0)]
-	[InlineData("up", 0, 1)]
-	[InlineData("down", 0, -1)]
+	[MemberData(nameof(KeysAndTheSquareEachStepsTo))]
 	public void AStepTowardAColliderWithinOneUnitIsRefused(string key, int x, int z)
 	{
 		Host.Load(new Vector3(x, 0, z));
