@@ -56,31 +56,31 @@ public class EnemyController : MonoBehaviour
 	
 	public virtual void TakeTurn()
 	{
-		Vector3 vector = GameObject.Find("Player").transform.position;
+		Vector3 playerPosition = GameObject.Find("Player").transform.position;
 		// The result points from the player to the enemy, so each sign is the opposite of the step
 		// to take.
-		Vector3 vector2 = DirectionVector(currentPosition, vector);
+		Vector3 offset = DirectionVector(currentPosition, playerPosition);
 		// Steps only along the larger offset. On a tie this x branch runs and the z branch below
 		// does not; at zero offset nothing moves.
-		if (!(Mathf.Abs(vector2.x) < Mathf.Abs(vector2.z)))
+		if (!(Mathf.Abs(offset.x) < Mathf.Abs(offset.z)))
 		{
-			if (!(vector2.x >= 0))
+			if (!(offset.x >= 0))
 			{
 				// Enemy is left of the player (negative x difference), so step right toward it.
 				transform.position = transform.position + Vector3.right;
 			}
-			if (!(vector2.x <= 0))
+			if (!(offset.x <= 0))
 			{
 				transform.position = transform.position + Vector3.left;
 			}
 		}
-		if (!(Mathf.Abs(vector2.z) <= Mathf.Abs(vector2.x)))
+		if (!(Mathf.Abs(offset.z) <= Mathf.Abs(offset.x)))
 		{
-			if (!(vector2.z >= 0))
+			if (!(offset.z >= 0))
 			{
 				transform.position = transform.position + Vector3.forward;
 			}
-			if (!(vector2.z <= 0))
+			if (!(offset.z <= 0))
 			{
 				transform.position = transform.position + Vector3.back;
 			}
