@@ -91,15 +91,15 @@ public class Movement : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
 		while (enumerator.MoveNext())
 		{
-			int num = RuntimeServices.UnboxInt32(enumerator.Current);
-			int num2 = RuntimeServices.UnboxInt32(Ammo[num]);
-			UnityRuntimeServices.Update(enumerator, num);
-			if (num2 > 0)
+			int slot = RuntimeServices.UnboxInt32(enumerator.Current);
+			int count = RuntimeServices.UnboxInt32(Ammo[slot]);
+			UnityRuntimeServices.Update(enumerator, slot);
+			if (count > 0)
 			{
-				num2--;
+				count--;
 			}
-			Ammo[num] = num2;
-			UnityRuntimeServices.Update(enumerator, num);
+			Ammo[slot] = count;
+			UnityRuntimeServices.Update(enumerator, slot);
 		}
 	}
 	
