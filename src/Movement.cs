@@ -31,7 +31,7 @@ public class Movement : MonoBehaviour
 		// reloaded. The laser goes the opposite way to the move.
 		if (Input.GetKeyDown("left") && !Physics.Raycast(transform.position, Vector3.left, 1f) && RuntimeServices.EqualityOperator(Ammo[1], 0))
 		{
-			transform.position += new Vector3(-1, 0, 0);
+			transform.position += Vector3.left;
 			((LaserShooter)gameObject.GetComponent(typeof(LaserShooter))).Shoot(2, 50, 0, 0);
 			// Order matters: the counter is set first, then Rotate runs up to its first yield and
 			// permutes Ammo along with the faces. Reload then takes one off every slot. A fresh 4
@@ -47,7 +47,7 @@ public class Movement : MonoBehaviour
 		}
 		if (Input.GetKeyDown("right") && !Physics.Raycast(transform.position, Vector3.right, 1f) && RuntimeServices.EqualityOperator(Ammo[3], 0))
 		{
-			transform.position += new Vector3(1, 0, 0);
+			transform.position += Vector3.right;
 			((LaserShooter)gameObject.GetComponent(typeof(LaserShooter))).Shoot(4, -50, 0, 0);
 			Ammo[3] = NumberOfReloadMoves;
 			StartCoroutine(GameObject.Find("Cube").GetComponent<Rotation>().Rotate("left"));
@@ -59,7 +59,7 @@ public class Movement : MonoBehaviour
 		}
 		if (Input.GetKeyDown("up") && !Physics.Raycast(transform.position, Vector3.forward, 1f) && RuntimeServices.EqualityOperator(Ammo[0], 0))
 		{
-			transform.position += new Vector3(0, 0, 1);
+			transform.position += Vector3.forward;
 			((LaserShooter)gameObject.GetComponent(typeof(LaserShooter))).Shoot(1, 0, -50, 1);
 			Ammo[0] = NumberOfReloadMoves;
 			StartCoroutine(GameObject.Find("Cube").GetComponent<Rotation>().Rotate("down"));
@@ -71,7 +71,7 @@ public class Movement : MonoBehaviour
 		}
 		if (Input.GetKeyDown("down") && !Physics.Raycast(transform.position, Vector3.back, 1f) && RuntimeServices.EqualityOperator(Ammo[4], 0))
 		{
-			transform.position += new Vector3(0, 0, -1);
+			transform.position += Vector3.back;
 			((LaserShooter)gameObject.GetComponent(typeof(LaserShooter))).Shoot(5, 0, 50, 1);
 			Ammo[4] = NumberOfReloadMoves;
 			StartCoroutine(GameObject.Find("Cube").GetComponent<Rotation>().Rotate("up"));
