@@ -20,9 +20,9 @@ namespace UnityScript.Lang
 			set { items[index] = value; }
 		}
 
-		public string Join(string seperator)
+		public string Join(string separator)
 		{
-			return string.Join(seperator, items);
+			return string.Join(separator, items);
 		}
 
 		public static implicit operator Array(System.Array array)
