@@ -135,34 +135,38 @@ public class Rotation : MonoBehaviour
 	/// </summary>
 	public virtual Array VectorMultiplication(Array vector, Array RotToPerform)
 	{
-		Array result = new int[6];
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
-		while (enumerator.MoveNext())
+		Array array = new int[6];
+		int num = default(int);
 		{
-			int i = RuntimeServices.UnboxInt32(enumerator.Current);
-			int sum = 0;
-			object row = RotToPerform[i];
-			// Rows are stored as int[] and are coerced so they can be indexed as Array.
-			if (!(row is Array))
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
+			while (enumerator.MoveNext())
 			{
-				row = RuntimeServices.Coerce(row, typeof(Array));
+				int num2 = RuntimeServices.UnboxInt32(enumerator.Current);
+				// Reset for each output row, since num lives outside the loop.
+				num = 0;
+				object row = RotToPerform[num2];
+				// Rows are stored as int[] and are coerced so they can be indexed as Array.
+				if (!(row is Array))
+				{
+					row = RuntimeServices.Coerce(row, typeof(Array));
+				}
+				Array array2 = (Array)row;
+				UnityRuntimeServices.Update(enumerator, num2);
+				IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
+				while (enumerator2.MoveNext())
+				{
+					int num3 = RuntimeServices.UnboxInt32(enumerator2.Current);
+					int num4 = RuntimeServices.UnboxInt32(vector[num3]);
+					UnityRuntimeServices.Update(enumerator2, num3);
+					int num5 = RuntimeServices.UnboxInt32(array2[num3]);
+					UnityRuntimeServices.Update(enumerator2, num3);
+					num += num4 * num5;
+				}
+				array[num2] = num;
+				UnityRuntimeServices.Update(enumerator, num2);
 			}
-			Array rowArray = (Array)row;
-			UnityRuntimeServices.Update(enumerator, i);
-			IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
-			while (enumerator2.MoveNext())
-			{
-				int j = RuntimeServices.UnboxInt32(enumerator2.Current);
-				int entry = RuntimeServices.UnboxInt32(vector[j]);
-				UnityRuntimeServices.Update(enumerator2, j);
-				int weight = RuntimeServices.UnboxInt32(rowArray[j]);
-				UnityRuntimeServices.Update(enumerator2, j);
-				sum += entry * weight;
-			}
-			result[i] = sum;
-			UnityRuntimeServices.Update(enumerator, i);
+			return array;
 		}
-		return result;
 	}
 	
 	
