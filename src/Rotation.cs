@@ -135,37 +135,37 @@ public class Rotation : MonoBehaviour
 	/// </summary>
 	public virtual Array VectorMultiplication(Array vector, Array RotToPerform)
 	{
-		Array array = new int[6];
-		int num = default(int);
+		Array result = new int[6];
+		int sum = default(int);
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
 			while (enumerator.MoveNext())
 			{
-				int num2 = RuntimeServices.UnboxInt32(enumerator.Current);
-				// Reset for each output row, since num lives outside the loop.
-				num = 0;
-				object row = RotToPerform[num2];
+				int i = RuntimeServices.UnboxInt32(enumerator.Current);
+				// Reset for each output row, since sum lives outside the loop.
+				sum = 0;
+				object row = RotToPerform[i];
 				// Rows are stored as int[] and are coerced so they can be indexed as Array.
 				if (!(row is Array))
 				{
 					row = RuntimeServices.Coerce(row, typeof(Array));
 				}
-				Array array2 = (Array)row;
-				UnityRuntimeServices.Update(enumerator, num2);
+				Array rowArray = (Array)row;
+				UnityRuntimeServices.Update(enumerator, i);
 				IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
 				while (enumerator2.MoveNext())
 				{
-					int num3 = RuntimeServices.UnboxInt32(enumerator2.Current);
-					int num4 = RuntimeServices.UnboxInt32(vector[num3]);
-					UnityRuntimeServices.Update(enumerator2, num3);
-					int num5 = RuntimeServices.UnboxInt32(array2[num3]);
-					UnityRuntimeServices.Update(enumerator2, num3);
-					num += num4 * num5;
+					int j = RuntimeServices.UnboxInt32(enumerator2.Current);
+					int entry = RuntimeServices.UnboxInt32(vector[j]);
+					UnityRuntimeServices.Update(enumerator2, j);
+					int weight = RuntimeServices.UnboxInt32(rowArray[j]);
+					UnityRuntimeServices.Update(enumerator2, j);
+					sum += entry * weight;
 				}
-				array[num2] = num;
-				UnityRuntimeServices.Update(enumerator, num2);
+				result[i] = sum;
+				UnityRuntimeServices.Update(enumerator, i);
 			}
-			return array;
+			return result;
 		}
 	}
 	
