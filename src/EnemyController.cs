@@ -89,9 +89,9 @@ public class EnemyController : MonoBehaviour
 	
 	
 	
-	public virtual Vector3 DirectionVector(Vector3 vector1, Vector3 vector2)
+	public virtual Vector3 DirectionVector(Vector3 target, Vector3 origin)
 	{
-		return vector1 - vector2;
+		return target - origin;
 	}
 	
 	
