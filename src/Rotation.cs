@@ -138,10 +138,10 @@ public class Rotation : MonoBehaviour
 		Array result = new int[6];
 		int sum = default(int);
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
-			while (enumerator.MoveNext())
+			IEnumerator rowEnumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
+			while (rowEnumerator.MoveNext())
 			{
-				int i = RuntimeServices.UnboxInt32(enumerator.Current);
+				int i = RuntimeServices.UnboxInt32(rowEnumerator.Current);
 				// Reset for each output row, since sum lives outside the loop.
 				sum = 0;
 				object row = RotToPerform[i];
@@ -151,19 +151,19 @@ public class Rotation : MonoBehaviour
 					row = RuntimeServices.Coerce(row, typeof(Array));
 				}
 				Array rowArray = (Array)row;
-				UnityRuntimeServices.Update(enumerator, i);
-				IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
-				while (enumerator2.MoveNext())
+				UnityRuntimeServices.Update(rowEnumerator, i);
+				IEnumerator columnEnumerator = UnityRuntimeServices.GetEnumerator(Boo.Lang.Builtins.range(0, 6));
+				while (columnEnumerator.MoveNext())
 				{
-					int j = RuntimeServices.UnboxInt32(enumerator2.Current);
+					int j = RuntimeServices.UnboxInt32(columnEnumerator.Current);
 					int entry = RuntimeServices.UnboxInt32(vector[j]);
-					UnityRuntimeServices.Update(enumerator2, j);
+					UnityRuntimeServices.Update(columnEnumerator, j);
 					int weight = RuntimeServices.UnboxInt32(rowArray[j]);
-					UnityRuntimeServices.Update(enumerator2, j);
+					UnityRuntimeServices.Update(columnEnumerator, j);
 					sum += entry * weight;
 				}
 				result[i] = sum;
-				UnityRuntimeServices.Update(enumerator, i);
+				UnityRuntimeServices.Update(rowEnumerator, i);
 			}
 			return result;
 		}
